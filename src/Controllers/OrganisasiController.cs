@@ -366,7 +366,7 @@ namespace id.go.torlator.siranboh.Controllers
         /// copies it to a path the user picks. The temporary copy is kept in both cases.
         /// </summary>
         public async Task DownloadOrganisasiFile(string tempFolder, int idOrg, string fileName, Form form,
-            bool openFile = true)
+            bool isOpen = true)
         {
             using (new Interfaces.WaitCursor(form, false))
             {
@@ -396,7 +396,7 @@ namespace id.go.torlator.siranboh.Controllers
                         return;
                     }
 
-                    if (openFile)
+                    if (isOpen)
                     {
                         System.Diagnostics.Process.Start(destFn);
                     }
@@ -477,7 +477,7 @@ namespace id.go.torlator.siranboh.Controllers
                             throw new DataException($"ERROR RESULT: {Convert.ToInt16(result)}");
                         case 2: // Success
                             DebugHelper.EventLog("SPBU", isEdit ? "UPDATE" : "TAMBAH", "SUCCESS",
-                                $"[{(isEdit ? "TAMBAH" : "TAMBAH")}] Nama: '{namaSpbu}'");
+                                $"[{(isEdit ? "UPDATE" : "TAMBAH")}] Nama: '{namaSpbu}'");
                             return true;
                         default: // Other
                             throw new DataException($"ERROR RESULT: {Convert.ToInt16(result)}");
@@ -487,7 +487,7 @@ namespace id.go.torlator.siranboh.Controllers
                 {
                     if (!ex.ToString().Contains("ERROR RESULT")) _notifHelper.MsgBoxWarning("Gagal simpan data jenis kendaraan.");
 
-                    DebugHelper.ErrorLog("SPBU", isEdit ? "UPDATE" : "TAMBAH", nameof(MasterController),
+                    DebugHelper.ErrorLog("SPBU", isEdit ? "UPDATE" : "TAMBAH", nameof(OrganisasiController),
                         nameof(SimpanDataSpbu), ex);
                     return false;
                 }
@@ -523,7 +523,7 @@ namespace id.go.torlator.siranboh.Controllers
                 }
                 catch (DataException ex)
                 {
-                    DebugHelper.ErrorLog("SPBU", "HAPUS", nameof(MasterController),
+                    DebugHelper.ErrorLog("SPBU", "HAPUS", nameof(OrganisasiController),
                         nameof(HapusDataSpbu), ex);
                     return Task.FromResult(false);
                 }

@@ -27,8 +27,7 @@ namespace id.go.torlator.siranboh.Controllers
         public bool IsDataExist;
 
         /// <summary>
-        /// These read-only properties are never assigned in the code shown, so they keep their
-        /// default values.
+        /// The signed-in user's profile, filled by CekLogin.
         /// </summary>
         public string Nik { get; private set; }
 
@@ -43,6 +42,55 @@ namespace id.go.torlator.siranboh.Controllers
         public string Email { get; private set; }
 
         public int DewanId { get; private set; }
+
+        /// <summary>
+        /// Signs a user in: the password must match and the account must have a pegawai row, whose
+        /// grup becomes the user's group. On success the profile properties and Globals are filled
+        /// and the sign-in is logged.
+        /// </summary>
+        public bool CekLogin(string namaUser, string password, Form form)
+        {
+            const string mySql = "SELECT u.user_id, u.nama_lengkap, u.nik, u.nip, u.jabatan, u.email, p.grup" +
+                                 " FROM users u JOIN pegawai p ON p.user_id = u.user_id" +
+                                 " WHERE u.user_name = @p_user_name AND u.password = @p_password";
+
+            using (new Interfaces.WaitCursor(form, false))
+            {
+                using var conn = GetDbConnection();
+                using var cmd = new MySqlCommand(mySql, conn) { CommandType = CommandType.Text };
+
+                try
+                {
+                    conn.Open();
+                    cmd.Parameters.AddWithValue("@p_user_name", namaUser);
+                    cmd.Parameters.AddWithValue("@p_password", _crypto.Sha256(password));
+
+                    using var rdr = cmd.ExecuteReader();
+                    if (!rdr.Read()) return false;
+
+                    NamaPengguna = rdr.GetString("nama_lengkap");
+                    Nik = rdr["nik"] as string;
+                    Nip = rdr["nip"] as string;
+                    Jabatan = rdr["jabatan"] as string;
+                    Email = rdr["email"] as string;
+                    Grup = rdr["grup"].ToString();
+
+                    Globals.UserId = rdr.GetInt32("user_id");
+                    Globals.UserNamaLengkap = NamaPengguna;
+                    Globals.UserGrup = Grup;
+                    Globals.UserLoginTime = DateTime.Now;
+
+                    DebugHelper.EventLog("AUTH", "LOGIN", "SUCCESS",
+                        $"[LOGIN] ID: #{Globals.UserId}; Nama: '{NamaPengguna}'");
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    DebugHelper.ErrorLog("AUTH", "LOGIN", nameof(PenggunaController), nameof(CekLogin), ex);
+                    return false;
+                }
+            }
+        }
 
         /// <summary>
         /// Loads all users and shows the total count in the grid's group drop area. The row_id and

@@ -133,6 +133,89 @@ namespace id.go.torlator.siranboh.Views.Operator
             ButtonRefresh.Enabled = true;
         }
 
+        private void InitializeComponent()
+        {
+            components = new Container();
+            RadPercakapan = new RadChat();
+            pictureBox1 = new PictureBox();
+            label3 = new Label();
+            LabelJenis = new Label();
+            ButtonRefresh = new RjButton();
+            radThemeManager1 = new RadThemeManager();
+            components.Add(radThemeManager1);
+            ((ISupportInitialize)pictureBox1).BeginInit();
+            SuspendLayout();
+            // 
+            // pictureBox1
+            // 
+            pictureBox1.Image = Resources.user;
+            pictureBox1.Location = new Point(15, 12);
+            pictureBox1.Name = "pictureBox1";
+            pictureBox1.Size = new Size(36, 36);
+            pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
+            pictureBox1.TabStop = false;
+            // 
+            // label3
+            // 
+            label3.AutoSize = true;
+            label3.Font = new Font("Segoe UI", 9F);
+            label3.Location = new Point(60, 12);
+            label3.Name = "label3";
+            label3.Text = "Percakapan";
+            // 
+            // LabelJenis
+            // 
+            LabelJenis.AutoSize = true;
+            LabelJenis.Font = new Font("Segoe UI", 11.25F, FontStyle.Bold);
+            LabelJenis.ForeColor = Color.DimGray;
+            LabelJenis.Location = new Point(59, 28);
+            LabelJenis.Name = "LabelJenis";
+            // 
+            // ButtonRefresh
+            // 
+            ButtonRefresh.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            ButtonRefresh.BackgroundColor = Color.SteelBlue;
+            ButtonRefresh.BorderRadius = 5;
+            ButtonRefresh.BorderSize = 0;
+            ButtonRefresh.Font = new Font("Segoe UI Semibold", 9.75F, FontStyle.Bold);
+            ButtonRefresh.Location = new Point(416, 14);
+            ButtonRefresh.Name = "ButtonRefresh";
+            ButtonRefresh.Size = new Size(98, 34);
+            ButtonRefresh.TabIndex = 1;
+            ButtonRefresh.Text = "REFRESH";
+            ButtonRefresh.TextColor = Color.White;
+            ButtonRefresh.Click += ButtonRefresh_Click;
+            // 
+            // RadPercakapan
+            // 
+            RadPercakapan.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            RadPercakapan.Location = new Point(15, 60);
+            RadPercakapan.Name = "RadPercakapan";
+            RadPercakapan.Size = new Size(499, 520);
+            RadPercakapan.TabIndex = 0;
+            RadPercakapan.SendMessage += RadChat_SendMessage;
+            RadPercakapan.ItemFormatting += RadChat_ItemFormatting;
+            // 
+            // Percakapan
+            // 
+            ClientSize = new Size(529, 595);
+            Controls.Add(RadPercakapan);
+            Controls.Add(ButtonRefresh);
+            Controls.Add(LabelJenis);
+            Controls.Add(label3);
+            Controls.Add(pictureBox1);
+            Font = new Font("Segoe UI", 8.25F);
+            MinimizeBox = false;
+            Name = "Percakapan";
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Percakapan";
+            FormClosed += Percakapan_FormClosed;
+            Load += Percakapan_Load;
+            ((ISupportInitialize)pictureBox1).EndInit();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
