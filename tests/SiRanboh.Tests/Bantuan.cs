@@ -23,12 +23,12 @@ namespace SiRanboh.Tests
             for (var i = 0; i < nilai.Length; i++) cmd.Parameters.AddWithValue("@" + i, nilai[i]);
             conn.Open();
             using var rdr = cmd.ExecuteReader();
-            object hasil = null;
+            // The first result set: the SELECT's own, or LAST_INSERT_ID after an INSERT.
             do
             {
-                if (rdr.FieldCount > 0 && rdr.Read()) hasil = rdr.GetValue(0);
+                if (rdr.FieldCount > 0) return rdr.Read() ? rdr.GetValue(0) : null;
             } while (rdr.NextResult());
-            return hasil;
+            return null;
         }
 
         /// <summary>

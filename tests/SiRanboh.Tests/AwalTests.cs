@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using id.go.torlator.siranboh.Controllers;
+using id.go.torlator.siranboh.Helpers;
+using id.go.torlator.siranboh.Helpers.UI.RJControls;
+using id.go.torlator.siranboh.Views;
+using Syncfusion.Windows.Forms.Tools;
+using Xunit;
+
+namespace SiRanboh.Tests
+{
+    /// <summary>
+    /// Issue 2: start, sign-in, the ribbon tabs per group, logout.
+    /// </summary>
+    public class AwalTests
+    {
+        public AwalTests()
+        {
+            Db.Kosongkan();
+        }
+
+        [Fact]
+        public void Start_MembacaPengaturanDanMelewatiCekUpdateTanpaBaris()
+        {
+            PengaturanController.GetPengaturan().GetAwaiter().GetResult();
+            Assert.Equal("http://127.0.0.1:8800", Globals.ApiAppBaseUrl);
+            Assert.Equal("1,2,3", Globals.AllowedOpd);
+
+            using var layar = new Layar();
+            new PengaturanController().CekUpdate();
+            Layar.Sebentar();
+            Assert.Empty(layar.Pesan);
+        }
+
+        [Fact]
+        public void CekUpdate_VersiLebihBaruDiberitahukan()
+        {
+            var feed = Path.GetTempFileName();
+            File.WriteAllText(feed, "<item><version>99.0.0.0</version><url>http://127.0.0.1/setup.exe</url></item>");
+            Db.Scalar("INSERT INTO mstbl VALUES ('APP', 'UPDATE', 'URL', @0)", new Uri(feed).AbsoluteUri);
+
+            using var layar = new Layar();
+            new PengaturanController().CekUpdate();
+            Layar.Tunggu(() => layar.Pesan.Count > 0);
+            Assert.Contains("99.0.0.0", layar.Pesan[0]);
+            Assert.Contains("wajib", layar.Pesan[0]);
+
+            // The same version as the running program: nothing to tell.
+            File.WriteAllText(feed, $"<item><version>{typeof(PengaturanController).Assembly.GetName().Version}</version><url>x</url></item>");
+            new PengaturanController().CekUpdate();
+            Layar.Sebentar();
+            Assert.Single(layar.Pesan);
+        }
+
+        private static MainForm MasukSebagai(Layar layar, string user, string password)
+        {
+            var login = new Login();
+            login.Show();
+            Layar.Cari<RjTextBox>(login, "TextUser").Texts = user;
+            Layar.Cari<RjTextBox>(login, "TextPassword").Texts = password;
+            Layar.Cari<RjButton>(login, "ButtonMasuk").PerformClick();
+            Layar.Sebentar();
+            return Application.OpenForms.OfType<MainForm>().SingleOrDefault();
+        }
+
+        private static bool Tab(MainForm main, string nama) =>
+            ((ToolStripTabItem)typeof(MainForm).GetField(nama, System.Reflection.BindingFlags.NonPublic |
+                                                                 System.Reflection.BindingFlags.Instance).GetValue(main)).Visible;
+
+        [Theory]
+        [InlineData(1, true, false, false)]
+        [InlineData(2, false, true, false)]
+        [InlineData(3, false, false, true)]
+        public void Masuk_MenampilkanNamaDanTabSesuaiGrup(int grup, bool admin, bool op, bool dinas)
+        {
+            Db.Akun("budi", "rahasia", "Budi Santoso", grup);
+            using var layar = new Layar();
+
+            var main = MasukSebagai(layar, "budi", "rahasia");
+
+            Assert.NotNull(main);
+            Assert.Empty(layar.Pesan);
+            Assert.Equal("BUDI SANTOSO", Layar.Cari<Label>(main, "LabelNamaUser").Text);
+            Assert.Matches(@"^\d\d:\d\d$", Layar.Cari<Label>(main, "labelJam").Text);
+            Assert.Equal(new[] { admin, op, dinas, true },
+                new[] { Tab(main, "RtsAdmin"), Tab(main, "RtsOperator"), Tab(main, "RtsDinas"), Tab(main, "toolStripTabItem2") });
+            Assert.Equal(grup.ToString(), Globals.UserGrup);
+            Assert.Equal("SUCCESS", Db.Teks("SELECT status FROM log_event WHERE aksi = 'LOGIN'"));
+        }
+
+        [Theory]
+        [InlineData("budi", "salah", "Nama pengguna atau kata sandi salah.")]
+        [InlineData("", "rahasia", "Masukan nama pengguna dan kata sandi.")]
+        [InlineData("budi", "", "Masukan nama pengguna dan kata sandi.")]
+        [InlineData("tanpa", "rahasia", "Nama pengguna atau kata sandi salah.")]
+        public void Masuk_DitolakUntukSandiSalahKosongAtauTanpaPegawai(string user, string password, string pesan)
+        {
+            Db.Akun("budi", "rahasia", "Budi", 2);
+            Db.Akun("tanpa", "rahasia", "Tanpa Pegawai", null);
+            using var layar = new Layar();
+
+            Assert.Null(MasukSebagai(layar, user, password));
+            Assert.Equal(new[] { pesan }, layar.Pesan);
+        }
+
+        [Fact]
+        public void Keluar_KembaliKeLoginDanMencatatDurasi()
+        {
+            Db.Akun("budi", "rahasia", "Budi", 2);
+            using var layar = new Layar();
+            var main = MasukSebagai(layar, "budi", "rahasia");
+
+            layar.Jawaban = DialogResult.No;
+            main.Controls.Find("RibbonMain", true).Single();
+            typeof(MainForm).GetMethod("SButtonLogout_Click", System.Reflection.BindingFlags.NonPublic |
+                                                              System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+            Layar.Sebentar();
+            Assert.False(main.IsDisposed);
+
+            layar.Jawaban = DialogResult.Yes;
+            typeof(MainForm).GetMethod("SButtonLogout_Click", System.Reflection.BindingFlags.NonPublic |
+                                                              System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+            Layar.Sebentar();
+
+            Assert.Equal(new[] { "Ganti pengguna?", "Ganti pengguna?" }, layar.Pesan);
+            Assert.True(main.IsDisposed);
+            Assert.Single(Application.OpenForms.OfType<Login>());
+            Assert.Matches(@"Duration: '\d\d:\d\d:\d\d'", Db.Teks("SELECT ket FROM log_event WHERE aksi = 'LOGOUT'"));
+        }
+    }
+}
