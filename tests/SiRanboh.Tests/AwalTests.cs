@@ -113,16 +113,11 @@ namespace SiRanboh.Tests
             var main = MasukSebagai(layar, "budi", "rahasia");
 
             layar.Jawaban = DialogResult.No;
-            main.Controls.Find("RibbonMain", true).Single();
-            typeof(MainForm).GetMethod("SButtonLogout_Click", System.Reflection.BindingFlags.NonPublic |
-                                                              System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
-            Layar.Sebentar();
+            Layar.Klik(main, "SButtonLogout");
             Assert.False(main.IsDisposed);
 
             layar.Jawaban = DialogResult.Yes;
-            typeof(MainForm).GetMethod("SButtonLogout_Click", System.Reflection.BindingFlags.NonPublic |
-                                                              System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
-            Layar.Sebentar();
+            Layar.Klik(main, "SButtonLogout");
 
             Assert.Equal(new[] { "Ganti pengguna?", "Ganti pengguna?" }, layar.Pesan);
             Assert.True(main.IsDisposed);

@@ -64,6 +64,21 @@ namespace SiRanboh.Tests
     }
 
     /// <summary>
+    /// Base of the test classes: an empty database and a fresh Layar per test.
+    /// </summary>
+    public abstract class Uji : IDisposable
+    {
+        internal readonly Layar Layar = new Layar();
+
+        protected Uji()
+        {
+            Db.Kosongkan();
+        }
+
+        public void Dispose() => Layar.Dispose();
+    }
+
+    /// <summary>
     /// Drives the forms as a user does, on the test's own thread: answers every message box that
     /// opens (Jawaban, Yes/OK by default) and keeps its text in Pesan.
     /// </summary>
@@ -123,6 +138,28 @@ namespace SiRanboh.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Opens the main window for a user already signed in.
+        /// </summary>
+        public static id.go.torlator.siranboh.Views.MainForm BukaMain(int id, string nama, string grup)
+        {
+            Db.Masuk(id, nama, grup);
+            var main = new id.go.torlator.siranboh.Views.MainForm();
+            main.Show();
+            Sebentar();
+            return main;
+        }
+
+        /// <summary>
+        /// Clicks a ribbon button of the main window (or any ToolStripItem field of a form).
+        /// </summary>
+        public static void Klik(Form form, string nama)
+        {
+            var item = (ToolStripItem)form.GetType().GetField(nama, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            item.PerformClick();
+            Sebentar();
         }
 
         public static T Cari<T>(Control induk, string nama) where T : Control =>
