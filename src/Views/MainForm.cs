@@ -152,8 +152,10 @@ namespace id.go.torlator.siranboh.Views
                 var login = new Login();
                 login.Show();
             }
-            else
+            else if (e.CloseReason != CloseReason.ApplicationExitCall)
             {
+                // Application.Exit raises FormClosing on this form again; under Mono it does not
+                // guard against that, so only the user's close starts it.
                 Application.Exit();
             }
         }

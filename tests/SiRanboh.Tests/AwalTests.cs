@@ -106,6 +106,20 @@ namespace SiRanboh.Tests
         }
 
         [Fact]
+        public void Tutup_JendelaUtamaMengakhiriProgram()
+        {
+            var main = Layar.BukaMain(Db.Akun("budi", "rahasia", "Budi", 2), "Budi", "2");
+            var lain = new Login();
+            lain.Show();
+
+            main.Close();
+            Layar.Sebentar();
+
+            Assert.True(lain.IsDisposed);
+            Assert.Empty(Application.OpenForms);
+        }
+
+        [Fact]
         public void Keluar_KembaliKeLoginDanMencatatDurasi()
         {
             Db.Akun("budi", "rahasia", "Budi", 2);
