@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using id.go.torlator.siranboh.Helpers;
@@ -60,6 +64,64 @@ namespace SiRanboh.Tests
             Globals.UserNamaLengkap = nama;
             Globals.UserGrup = grup;
             Globals.UserLoginTime = DateTime.Now;
+        }
+    }
+
+    /// <summary>
+    /// The REST stand-in: Python's http.server over a temp folder.
+    /// </summary>
+    internal static class Rest
+    {
+        public static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        private static readonly string Url;
+
+        static Rest()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var server = Process.Start(new ProcessStartInfo("python3", $"-m http.server {port} --bind 127.0.0.1 --directory {Folder}")
+                { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+            Url = $"http://127.0.0.1:{port}";
+
+            Layar.Tunggu(() =>
+            {
+                try { return new WebClient().DownloadString(Url + "/") != null; }
+                catch (WebException) { return false; }
+            });
+        }
+
+        public static void Pakai()
+        {
+            Globals.ApiAppBaseUrl = Url;
+        }
+
+        public static void Taruh(string path, string isi)
+        {
+            var file = Path.Combine(Folder, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, isi);
+        }
+
+        public static byte[] Gambar()
+        {
+            using var ms = new MemoryStream();
+            new System.Drawing.Bitmap(3, 2).Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            return ms.ToArray();
+        }
+
+        /// <summary>
+        /// Answers a save dialog with the given path.
+        /// </summary>
+        public static void SimpanSebagai(Form dialog, string path)
+        {
+            const BindingFlags privat = BindingFlags.Instance | BindingFlags.NonPublic;
+            var saveDialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic)
+                .GetField("owner", privat).GetValue(dialog);
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", privat).GetValue(saveDialog)).Text = path;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", privat).Invoke(saveDialog, new object[] { null, EventArgs.Empty });
         }
     }
 
