@@ -98,18 +98,17 @@ namespace SiRanboh.Tests
             Globals.ApiAppBaseUrl = Url;
         }
 
-        public static void Taruh(string path, string isi)
+        /// <summary>
+        /// Puts a file on the server: the text, or a 3×2 PNG when there is none.
+        /// </summary>
+        public static void Taruh(string path, string isi = null)
         {
             var file = Path.Combine(Folder, path);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, isi);
-        }
-
-        public static byte[] Gambar()
-        {
-            using var ms = new MemoryStream();
-            new System.Drawing.Bitmap(3, 2).Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-            return ms.ToArray();
+            if (isi != null)
+                File.WriteAllText(file, isi);
+            else
+                new System.Drawing.Bitmap(3, 2).Save(file, System.Drawing.Imaging.ImageFormat.Png);
         }
 
         /// <summary>
@@ -174,7 +173,8 @@ namespace SiRanboh.Tests
                     }
                     else if (form.Modal && _dilihat.Add(form))
                     {
-                        Dialog?.Invoke(form);
+                        // Outside the tick, so the callback may open further dialogs.
+                        form.BeginInvoke(new Action(() => Dialog?.Invoke(form)));
                     }
                 }
             };
