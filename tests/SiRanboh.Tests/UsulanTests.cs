@@ -245,8 +245,8 @@ namespace SiRanboh.Tests
                 }
             };
 
-            Layar.Cari<PictureBox>(proses, "PictureLampiran").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic |
-                System.Reflection.BindingFlags.Instance).Invoke(Layar.Cari<PictureBox>(proses, "PictureLampiran"), new object[] { System.EventArgs.Empty });
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Layar.Cari<PictureBox>(proses, "PictureLampiran"), new object[] { System.EventArgs.Empty });
 
             Assert.Equal(new[] { "#RAB:rab.xlsx:1" }, item);
             Assert.Equal("isi rab", File.ReadAllText(tujuan));
