@@ -14,7 +14,8 @@ namespace id.go.torlator.siranboh.Views.Operator
 {
     /// <summary>
     /// A list of proposals inside the main window. JenisData picks the list (see
-    /// UsulanController.GetDataUsulan); BUKA opens the selected one in ProsesUsulan.
+    /// UsulanController.GetDataUsulan); BUKA opens the selected one in ProsesUsulan. The lists
+    /// that derive from it load and open rows in their own way.
     /// </summary>
     public class DataUsulan : Form
     {
@@ -24,7 +25,7 @@ namespace id.go.torlator.siranboh.Views.Operator
         private IContainer components;
         private Label LabelH1;
         private GradientPanel gradientPanel2;
-        private GridGroupingControl DataGGC;
+        protected GridGroupingControl DataGGC;
         protected RjButton ButtonBuka;
 
         // ── Controller ────────────────────────────────────────────
@@ -38,10 +39,15 @@ namespace id.go.torlator.siranboh.Views.Operator
         }
 
         // ── Data Loading ──────────────────────────────────────────
-        private async Task InitData()
+        protected virtual async Task InitData()
         {
             await _controller.GetDataUsulan(JenisData, DataGGC, this);
         }
+
+        /// <summary>
+        /// The hidden id column of the selected row; 0 while no row is selected.
+        /// </summary>
+        protected virtual string KolomId => "usulan_id";
 
         private async void DataUsulan_Load(object sender, EventArgs e)
         {
@@ -54,6 +60,7 @@ namespace id.go.torlator.siranboh.Views.Operator
                 "RiwayatUsulanMasuk" => "Riwayat Usulan Masuk",
                 "RiwayatTerimaUsulan" => "Riwayat Usulan Diteruskan",
                 "RiwayatProsesUsulan" => "Riwayat Proses Usulan",
+                "Percakapan" => "Percakapan",
                 _ => "Usulan Masuk"
             };
             await InitData();
@@ -67,9 +74,12 @@ namespace id.go.torlator.siranboh.Views.Operator
         // ── Aksi ──────────────────────────────────────────────────
         private async void ButtonBuka_Click(object sender, EventArgs e)
         {
-            var idUsulan = DataGridHelper.GetCellValue<int>(DataGGC, "usulan_id");
-            if (idUsulan == 0) return;
+            var id = DataGridHelper.GetCellValue<int>(DataGGC, KolomId);
+            if (id > 0) await BukaData(id);
+        }
 
+        protected virtual async Task BukaData(int idUsulan)
+        {
             var proses = new ProsesUsulan
             {
                 // Posisi "1": an operator forwards a new proposal; "2": the OPD processes it.
@@ -95,7 +105,7 @@ namespace id.go.torlator.siranboh.Views.Operator
         // ── DataGGC Events ────────────────────────────────────────
         private void DataGGC_SelectedRecordsChanged(object sender, SelectedRecordsChangedEventArgs e)
         {
-            ButtonBuka.Enabled = DataGridHelper.GetCellValue<int>(DataGGC, "usulan_id") > 0;
+            ButtonBuka.Enabled = DataGridHelper.GetCellValue<int>(DataGGC, KolomId) > 0;
         }
 
         // ── Designer ──────────────────────────────────────────────
