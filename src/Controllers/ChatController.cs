@@ -55,6 +55,8 @@ namespace id.go.torlator.siranboh.Controllers
                     if (dt.Rows.Count > 0)
                     {
                         dataGrid.DataSource = BindData;
+                        dataGrid.GridGroupDropArea.DragColumnHeaderText =
+                            $@"Data Percakapan [ Total: {dt.Rows.Count} ]. Tarik judul kolom ke area ini untuk grup.";
                         dataGrid.TableDescriptor.VisibleColumns.Remove("room_id");
                         dataGrid.TableDescriptor.VisibleColumns.Remove("pic_id");
 
