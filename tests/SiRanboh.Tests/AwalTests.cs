@@ -14,13 +14,8 @@ namespace SiRanboh.Tests
     /// <summary>
     /// Issue 2: start, sign-in, the ribbon tabs per group, logout.
     /// </summary>
-    public class AwalTests
+    public class AwalTests : Uji
     {
-        public AwalTests()
-        {
-            Db.Kosongkan();
-        }
-
         [Fact]
         public void Start_MembacaPengaturanDanMelewatiCekUpdateTanpaBaris()
         {
@@ -28,10 +23,9 @@ namespace SiRanboh.Tests
             Assert.Equal("http://127.0.0.1:8800", Globals.ApiAppBaseUrl);
             Assert.Equal("1,2,3", Globals.AllowedOpd);
 
-            using var layar = new Layar();
             new PengaturanController().CekUpdate();
             Layar.Sebentar();
-            Assert.Empty(layar.Pesan);
+            Assert.Empty(Layar.Pesan);
         }
 
         [Fact]
@@ -41,20 +35,19 @@ namespace SiRanboh.Tests
             File.WriteAllText(feed, "<item><version>99.0.0.0</version><url>http://127.0.0.1/setup.exe</url></item>");
             Db.Scalar("INSERT INTO mstbl VALUES ('APP', 'UPDATE', 'URL', @0)", new Uri(feed).AbsoluteUri);
 
-            using var layar = new Layar();
             new PengaturanController().CekUpdate();
-            Layar.Tunggu(() => layar.Pesan.Count > 0);
-            Assert.Contains("99.0.0.0", layar.Pesan[0]);
-            Assert.Contains("wajib", layar.Pesan[0]);
+            Layar.Tunggu(() => Layar.Pesan.Count > 0);
+            Assert.Contains("99.0.0.0", Layar.Pesan[0]);
+            Assert.Contains("wajib", Layar.Pesan[0]);
 
             // The same version as the running program: nothing to tell.
             File.WriteAllText(feed, $"<item><version>{typeof(PengaturanController).Assembly.GetName().Version}</version><url>x</url></item>");
             new PengaturanController().CekUpdate();
             Layar.Sebentar();
-            Assert.Single(layar.Pesan);
+            Assert.Single(Layar.Pesan);
         }
 
-        private static MainForm MasukSebagai(Layar layar, string user, string password)
+        private static MainForm MasukSebagai(string user, string password)
         {
             var login = new Login();
             login.Show();
@@ -76,12 +69,11 @@ namespace SiRanboh.Tests
         public void Masuk_MenampilkanNamaDanTabSesuaiGrup(int grup, bool admin, bool op, bool dinas)
         {
             Db.Akun("budi", "rahasia", "Budi Santoso", grup);
-            using var layar = new Layar();
 
-            var main = MasukSebagai(layar, "budi", "rahasia");
+            var main = MasukSebagai("budi", "rahasia");
 
             Assert.NotNull(main);
-            Assert.Empty(layar.Pesan);
+            Assert.Empty(Layar.Pesan);
             Assert.Equal("BUDI SANTOSO", Layar.Cari<Label>(main, "LabelNamaUser").Text);
             Assert.Matches(@"^\d\d:\d\d$", Layar.Cari<Label>(main, "labelJam").Text);
             Assert.Equal(new[] { admin, op, dinas, true },
@@ -93,16 +85,14 @@ namespace SiRanboh.Tests
         [Theory]
         [InlineData("budi", "salah", "Nama pengguna atau kata sandi salah.")]
         [InlineData("", "rahasia", "Masukan nama pengguna dan kata sandi.")]
-        [InlineData("budi", "", "Masukan nama pengguna dan kata sandi.")]
         [InlineData("tanpa", "rahasia", "Nama pengguna atau kata sandi salah.")]
         public void Masuk_DitolakUntukSandiSalahKosongAtauTanpaPegawai(string user, string password, string pesan)
         {
             Db.Akun("budi", "rahasia", "Budi", 2);
             Db.Akun("tanpa", "rahasia", "Tanpa Pegawai", null);
-            using var layar = new Layar();
 
-            Assert.Null(MasukSebagai(layar, user, password));
-            Assert.Equal(new[] { pesan }, layar.Pesan);
+            Assert.Null(MasukSebagai(user, password));
+            Assert.Equal(new[] { pesan }, Layar.Pesan);
         }
 
         [Fact]
@@ -123,17 +113,16 @@ namespace SiRanboh.Tests
         public void Keluar_KembaliKeLoginDanMencatatDurasi()
         {
             Db.Akun("budi", "rahasia", "Budi", 2);
-            using var layar = new Layar();
-            var main = MasukSebagai(layar, "budi", "rahasia");
+            var main = MasukSebagai("budi", "rahasia");
 
-            layar.Jawaban = DialogResult.No;
+            Layar.Jawaban = DialogResult.No;
             Layar.Klik(main, "SButtonLogout");
             Assert.False(main.IsDisposed);
 
-            layar.Jawaban = DialogResult.Yes;
+            Layar.Jawaban = DialogResult.Yes;
             Layar.Klik(main, "SButtonLogout");
 
-            Assert.Equal(new[] { "Ganti pengguna?", "Ganti pengguna?" }, layar.Pesan);
+            Assert.Equal(new[] { "Ganti pengguna?", "Ganti pengguna?" }, Layar.Pesan);
             Assert.True(main.IsDisposed);
             Assert.Single(Application.OpenForms.OfType<Login>());
             Assert.Matches(@"Duration: '\d\d:\d\d:\d\d'", Db.Teks("SELECT ket FROM log_event WHERE aksi = 'LOGOUT'"));

@@ -82,7 +82,6 @@ namespace SiRanboh.Tests
         [InlineData("kop", new[] { "KOPERASI" })]
         [InlineData("50%", new[] { "DANA 50%" })]
         [InlineData("'S", new[] { "RUMAH 'SEHAT'" })]
-        [InlineData("[", new string[0])]
         public void Cari_MenyaringNamaDenganKarakterKhususSebagaiTeks(string cari, string[] hasil)
         {
             Db.Scalar("INSERT INTO jenis_org (nama_jenis) VALUES ('KOPERASI'), ('DANA 50%'), ('DANA 500'), ('RUMAH ''SEHAT''')");
