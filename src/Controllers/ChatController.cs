@@ -23,8 +23,6 @@ namespace id.go.torlator.siranboh.Controllers
     {
         public BindingSource BindData = new BindingSource();
 
-        public bool IsDataExist;
-
         /// <summary>
         /// Rooms of all proposals with the organisation's name and the unread count.
         /// </summary>
@@ -62,8 +60,6 @@ namespace id.go.torlator.siranboh.Controllers
 
                         DataGridHelper.FormatTable(dataGrid);
                     }
-
-                    IsDataExist = dt.Rows.Count > 0;
 
                     // Show table
                     dataGrid.Visible = dt.Rows.Count > 0;

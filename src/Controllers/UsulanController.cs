@@ -25,9 +25,6 @@ namespace id.go.torlator.siranboh.Controllers
         private readonly InfoRest _infoRest = new InfoRest();
         private readonly NotifHelper _notifHelper = new NotifHelper();
 
-        public bool IsDataExist;
-        public bool IsFilesExist;
-
         public string WorkFolder { private get; set; }
 
         private const string OpdPengguna = "u.opd_id = (SELECT opd_id FROM users WHERE user_id = @p_user_id)";
@@ -89,8 +86,6 @@ namespace id.go.torlator.siranboh.Controllers
 
                         DataGridHelper.FormatTable(dataGrid);
                     }
-
-                    IsDataExist = dt.Rows.Count > 0;
 
                     // Show table
                     dataGrid.Visible = dt.Rows.Count > 0;
@@ -210,8 +205,7 @@ namespace id.go.torlator.siranboh.Controllers
                         });
                     }
 
-                    IsFilesExist = listView.Items.Count > 0;
-                    listView.Visible = IsFilesExist;
+                    listView.Visible = listView.Items.Count > 0;
                 }
                 catch (Exception ex)
                 {
