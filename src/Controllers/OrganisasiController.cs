@@ -407,7 +407,7 @@ namespace id.go.torlator.siranboh.Controllers
                         // an empty extension.
                         var ext = System.IO.Path.GetExtension(destFn)?.Replace(".", "");
 
-                        var saveFileDialog1 = new SaveFileDialog
+                        using var saveFileDialog1 = new SaveFileDialog
                         {
                             Title = @"Simpan file lampiran",
                             Filter = $@"{ext?.ToUpper()} file|*.{ext}",

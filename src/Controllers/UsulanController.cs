@@ -247,7 +247,7 @@ namespace id.go.torlator.siranboh.Controllers
                     }
 
                     var ext = System.IO.Path.GetExtension(destFn).Replace(".", "");
-                    var saveFileDialog1 = new SaveFileDialog
+                    using var saveFileDialog1 = new SaveFileDialog
                     {
                         Title = @"Simpan file lampiran",
                         Filter = $@"{ext.ToUpper()} file|*.{ext}",

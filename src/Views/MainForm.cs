@@ -96,12 +96,12 @@ namespace id.go.torlator.siranboh.Views
             }
         }
         /// <summary>
-        /// Runs for the life of the form and is never awaited. Each await resumes on the UI thread,
-        /// so the labels can be set directly.
+        /// Runs for the life of the form, until it is disposed, and is never awaited. Each await
+        /// resumes on the UI thread, so the labels can be set directly.
         /// </summary>
         private async Task DoTanggalJam()
         {
-            while (true)
+            while (!IsDisposed)
             {
                 DateTime dt = DateTime.Now;
                 labelJam.Text = dt.ToString("HH") + ":" + dt.ToString("mm");
@@ -180,7 +180,7 @@ namespace id.go.torlator.siranboh.Views
         private void SButtonAdminJenisOrg_Click(object sender, EventArgs e)
         {
             // Opened as a modal dialog, so any open child forms stay open.
-            var jandi = new DataJenisOrganisasi(); 
+            using var jandi = new DataJenisOrganisasi();
             jandi.ShowDialog(this);
         }
         private void SButtonAdminUsulan_Click(object sender, EventArgs e)
@@ -206,8 +206,8 @@ namespace id.go.torlator.siranboh.Views
         }
         private void SButtonAdminPercakapan_Click(object sender, EventArgs e)
         {
-            var ava = new Bitmap(Properties.Resources.user);
-            var percakapan = new Percakapan() { IdRoom = 0, IdPic = 0, RoomName = "SiRanboh", AvatarPic = ava };
+            using var ava = new Bitmap(Properties.Resources.user);
+            using var percakapan = new Percakapan() { IdRoom = 0, IdPic = 0, RoomName = "SiRanboh", AvatarPic = ava };
             percakapan.ShowDialog();
         }
         #endregion

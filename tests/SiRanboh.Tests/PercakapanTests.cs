@@ -162,5 +162,22 @@ namespace SiRanboh.Tests
 
             Assert.Equal(new[] { "Pesan pertama", "Pesan kedua" }, Teks(chat));
         }
+
+        [Fact]
+        public void Tutup_MenghentikanMuatUlangBerkala()
+        {
+            Pesan(_usulan, 0, "ANI", "Pesan pertama", 1);
+            var chat = BukaRoom(_usulan);
+            var rad = Layar.Cari<RadChat>(chat, "RadPercakapan");
+            Layar.Tunggu(() => Item(chat).Count == 1);
+            chat.Close();
+
+            // Past the 60-second pause of the timed reload.
+            Pesan(_usulan, 0, "ANI", "Pesan kedua", 2);
+            Layar.Sebentar(62000);
+
+            Assert.Equal(1, rad.ChatElement.MessagesViewElement.Items.Count);
+            Assert.Equal(0, Db.Id("SELECT COUNT(*) FROM log_error"));
+        }
     }
 }

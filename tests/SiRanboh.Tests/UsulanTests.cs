@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using id.go.torlator.siranboh.Controllers;
 using id.go.torlator.siranboh.Helpers;
@@ -127,6 +129,40 @@ namespace SiRanboh.Tests
             Assert.Equal("T|1", Db.Teks("SELECT CONCAT_WS('|', status, opd_id) FROM usulan WHERE usulan_id = @0", id));
             Assert.Contains($"ID: #{id}", Db.Teks("SELECT ket FROM log_event WHERE modul = 'USULAN' AND aksi = 'TERIMA'"));
             Assert.Empty(Application.OpenForms.OfType<ProsesUsulan>());
+        }
+
+        /// <summary>
+        /// Keeps what an async void handler throws; Mono's message loop would drop it silently.
+        /// </summary>
+        private sealed class KonteksCatat : SynchronizationContext
+        {
+            private readonly SynchronizationContext _ui = Current;
+            public Exception Galat;
+
+            public override void Post(SendOrPostCallback d, object state) =>
+                _ui.Post(s => { try { d(s); } catch (Exception ex) { Galat = ex; } }, state);
+        }
+
+        [Fact]
+        public void Proses_TanpaOpdDipilihTidakMeneruskan()
+        {
+            var id = Usulan("N", "BANTUAN ALAT");
+            Globals.AllowedOpd = "";
+            Db.Masuk(1, "Petugas", "2");
+            var terima = new TerimaUsulan { IdUsulan = id };
+            terima.Show();
+            Layar.Sebentar();
+            var ui = SynchronizationContext.Current;
+            var konteks = new KonteksCatat();
+            SynchronizationContext.SetSynchronizationContext(konteks);
+
+            Layar.Cari<RjButton>(terima, "ButtonSimpan").PerformClick();
+            Layar.Sebentar();
+            SynchronizationContext.SetSynchronizationContext(ui);
+
+            Assert.Null(konteks.Galat);
+            Assert.False(terima.IsDisposed);
+            Assert.Equal("N", Db.Teks("SELECT status FROM usulan WHERE usulan_id = @0", id));
         }
 
         [Fact]

@@ -54,7 +54,7 @@ namespace id.go.torlator.siranboh.Views.Admin
             try
             {
                 // Only the name is required, and the description may be empty.
-                if (TextNama.Text.Length == 0)
+                if (TextNama.Text.Trim().Length == 0)
                     throw new Exception("Masukan nama layanan.");
 
                 return true;

@@ -83,7 +83,8 @@ namespace id.go.torlator.siranboh.Views.Admin
         {
             if (!_idOrg.HasValue) return;
 
-            new DataLampiran { JenisData = "2", IdData = _idOrg.Value }.ShowDialog(this);
+            using var lampiran = new DataLampiran { JenisData = "2", IdData = _idOrg.Value };
+            lampiran.ShowDialog(this);
         }
 
         // ── DataGGC Events ────────────────────────────────────────

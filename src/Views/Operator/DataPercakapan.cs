@@ -27,13 +27,15 @@ namespace id.go.torlator.siranboh.Views.Operator
 
         protected override async Task BukaData(int idRoom)
         {
-            new Percakapan
+            using var ava = new Bitmap(Resources.user);
+            using var percakapan = new Percakapan
             {
                 IdRoom = idRoom,
                 IdPic = DataGridHelper.GetCellValue<int>(DataGGC, "pic_id"),
                 RoomName = DataGridHelper.GetCellValue<string>(DataGGC, "Organisasi"),
-                AvatarPic = new Bitmap(Resources.user)
-            }.ShowDialog(this);
+                AvatarPic = ava
+            };
+            percakapan.ShowDialog(this);
 
             // Closing the room marked it read.
             await InitData();

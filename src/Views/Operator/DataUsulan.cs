@@ -80,7 +80,7 @@ namespace id.go.torlator.siranboh.Views.Operator
 
         protected virtual async Task BukaData(int idUsulan)
         {
-            var proses = new ProsesUsulan
+            using var proses = new ProsesUsulan
             {
                 // Posisi "1": an operator forwards a new proposal; "2": the OPD processes it.
                 Posisi = JenisData == "UsulanMasuk" ? "1" : "2",

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using id.go.torlator.siranboh.Controllers;
@@ -23,6 +24,7 @@ namespace id.go.torlator.siranboh.Views.Operator
         private Label label3;
 
         private readonly ChatController _controller = new ChatController();
+        private readonly CancellationTokenSource _tutup = new CancellationTokenSource();
 
         private readonly Font _font = new Font("Segoe UI", 12, FontStyle.Regular);
         private readonly Author _author = new Author(Resources.user2, Globals.UserNamaLengkap);
@@ -53,17 +55,21 @@ namespace id.go.torlator.siranboh.Views.Operator
         private async Task DoRefreshChat()
         {
             // Each pass reloads the room's messages and then waits 60 seconds, so the first load
-            // happens as soon as the form loads.
-            while (true)
+            // happens as soon as the form loads. Closing the window ends the loop.
+            while (!_tutup.IsCancellationRequested)
             {
                 // The button stays disabled while messages load, so a manual refresh cannot start
-                // during a timed one.
-                ButtonRefresh.Enabled = false;
-                await _controller.GetPesan(IdRoom, RadPercakapan, _author, AvatarPic, this);
-                ButtonRefresh.Enabled = true;
+                // during a timed one; a pass that finds a manual one loading skips its load.
+                if (ButtonRefresh.Enabled)
+                {
+                    ButtonRefresh.Enabled = false;
+                    await _controller.GetPesan(IdRoom, RadPercakapan, _author, AvatarPic, this);
+                    ButtonRefresh.Enabled = true;
+                }
 
                 // loop berikutnya setelah 60 detik
-                await Task.Delay(TimeSpan.FromSeconds(60));
+                try { await Task.Delay(TimeSpan.FromSeconds(60), _tutup.Token); }
+                catch (TaskCanceledException) { }
             }
         }
 
@@ -79,6 +85,7 @@ namespace id.go.torlator.siranboh.Views.Operator
         {
             // Closing the window marks this room as read on the server.
             _controller.UpdateStatusBaca(IdRoom);
+            _tutup.Cancel();
         }
 
         private async void RadChat_SendMessage(object sender, SendMessageEventArgs e)
@@ -221,6 +228,7 @@ namespace id.go.torlator.siranboh.Views.Operator
             if (disposing && components != null)
             {
                 components.Dispose();
+                _font.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -140,17 +140,18 @@ public sealed class ProsesUsulan : Form
 
     private void PictureLampiran_Click(object sender, EventArgs e)
     {
-        new DataLampiran
+        using var lampiran = new DataLampiran
         {
             JenisData = "1",
             IdData = IdUsulan,
             IdOwner = IdOrganisasi
-        }.ShowDialog();
+        };
+        lampiran.ShowDialog();
     }
 
     private void PictureChat_Click(object sender, EventArgs e)
     {
-        new Percakapan
+        using var percakapan = new Percakapan
         {
             // The chat room is keyed by the proposal id. The avatar is whatever image was loaded,
             // which may be the placeholder.
@@ -158,12 +159,13 @@ public sealed class ProsesUsulan : Form
             IdPic = IdPic,
             RoomName = NamaOrganisasi,
             AvatarPic = PictureProfil.Image
-        }.ShowDialog();
+        };
+        percakapan.ShowDialog();
     }
 
     private void ButtonTolak_Click(object sender, EventArgs e)
     {
-        var dt = new TolakUsulan
+        using var dt = new TolakUsulan
         {
             Posisi = "2",
             IdUsulan = IdUsulan,
@@ -187,7 +189,7 @@ public sealed class ProsesUsulan : Form
         // proposal straight away through the controller.
         if (Posisi == "1")
         {
-            var dt = new TerimaUsulan
+            using var dt = new TerimaUsulan
             {
                 IdUsulan = IdUsulan,
                 NamaOrganisasi = NamaOrganisasi,

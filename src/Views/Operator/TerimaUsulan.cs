@@ -40,6 +40,9 @@ namespace id.go.torlator.siranboh.Views.Operator
 
         private async void ButtonSimpan_Click(object sender, EventArgs e)
         {
+            // No OPD to pick (none allowed, or the list still loading): nothing to forward yet.
+            if (ComboOpd.SelectedValue == null) return;
+
             var success = await _controller.TerimaUsulan(IdUsulan, int.Parse(ComboOpd.SelectedValue.ToString()), this);
             // On failure the dialog stays open and the flag is unchanged, so the operator can pick
             // again and retry.
