@@ -12,7 +12,7 @@ using Xunit;
 namespace SiRanboh.Tests
 {
     /// <summary>
-    /// Issue 2: start, sign-in, the ribbon tabs per group, logout.
+    /// start, sign-in, the ribbon tabs per group, logout.
     /// </summary>
     public class AwalTests : Uji
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace SiRanboh.Tests
 {
     /// <summary>
-    /// Issue 3: Admin > Jenis Organisasi.
+    /// Admin > Jenis Organisasi.
     /// </summary>
     public class JenisOrganisasiTests : Uji
     {

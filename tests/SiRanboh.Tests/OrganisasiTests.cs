@@ -13,7 +13,7 @@ using Xunit;
 namespace SiRanboh.Tests
 {
     /// <summary>
-    /// Issue 5: Data Organisasi, its documents, and the SPBU calls.
+    /// Data Organisasi, its documents, and the SPBU calls.
     /// </summary>
     public class OrganisasiTests : Uji
     {

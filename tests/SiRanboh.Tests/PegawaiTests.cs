@@ -9,7 +9,7 @@ using Xunit;
 namespace SiRanboh.Tests
 {
     /// <summary>
-    /// Issue 4: Admin > Data Pegawai.
+    /// Admin > Data Pegawai.
     /// </summary>
     public class PegawaiTests : Uji
     {
@@ -58,7 +58,7 @@ namespace SiRanboh.Tests
             Assert.Equal("3", Db.Teks("SELECT grup FROM pegawai p JOIN users u USING (user_id) WHERE u.user_name = 'dinas'"));
             Assert.Contains("Dina", Db.Teks("SELECT ket FROM log_event WHERE modul = 'PENGGUNA'"));
 
-            // Issue 4, job 4: the new user signs in and sees the Operator Dinas tab.
+            // The new user signs in and sees the Operator Dinas tab.
             var login = new Login();
             login.Show();
             Layar.Cari<RjTextBox>(login, "TextUser").Texts = "dinas";

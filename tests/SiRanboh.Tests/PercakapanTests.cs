@@ -11,7 +11,7 @@ using Xunit;
 namespace SiRanboh.Tests
 {
     /// <summary>
-    /// Issue 7: chat rooms, messages, sending, read status.
+    /// chat rooms, messages, sending, read status.
     /// </summary>
     public class PercakapanTests : Uji
     {

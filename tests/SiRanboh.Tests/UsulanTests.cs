@@ -16,7 +16,7 @@ using Xunit;
 namespace SiRanboh.Tests
 {
     /// <summary>
-    /// Issue 6: proposals from arrival through forwarding, processing, rejection and history.
+    /// proposals from arrival through forwarding, processing, rejection and history.
     /// </summary>
     public class UsulanTests : Uji
     {
