@@ -129,7 +129,7 @@ public sealed class ProsesUsulan : Form
         ButtonTolak.Enabled = Globals.UserGrup is "2" or "3";
     }
 
-    private async void DisposisiLaporan_Load(object sender, EventArgs e)
+    private async void ProsesUsulan_Load(object sender, EventArgs e)
     {
         await InitData();
     }
@@ -165,7 +165,7 @@ public sealed class ProsesUsulan : Form
 
     private void ButtonTolak_Click(object sender, EventArgs e)
     {
-        using var dt = new TolakUsulan
+        using var tolak = new TolakUsulan
         {
             Posisi = "2",
             IdUsulan = IdUsulan,
@@ -173,9 +173,9 @@ public sealed class ProsesUsulan : Form
             NamaPic = NamaPic
         };
 
-        dt.ShowDialog(this);
+        tolak.ShowDialog(this);
         // If nothing was saved, the form stays open so the user can still choose another action.
-        IsDataSaved = dt.IsDataSaved;
+        IsDataSaved = tolak.IsDataSaved;
 
         if (!IsDataSaved)
             return;
@@ -189,15 +189,15 @@ public sealed class ProsesUsulan : Form
         // proposal straight away through the controller.
         if (Posisi == "1")
         {
-            using var dt = new TerimaUsulan
+            using var terima = new TerimaUsulan
             {
                 IdUsulan = IdUsulan,
                 NamaOrganisasi = NamaOrganisasi,
                 NamaPic = NamaPic
             };
 
-            dt.ShowDialog(this);
-            IsDataSaved = dt.IsDataSaved;
+            terima.ShowDialog(this);
+            IsDataSaved = terima.IsDataSaved;
 
             if (!IsDataSaved)
                 return;
@@ -627,7 +627,7 @@ public sealed class ProsesUsulan : Form
         Name = "ProsesUsulan";
         StartPosition = FormStartPosition.CenterParent;
         Text = "Proses Usulan";
-        Load += DisposisiLaporan_Load;
+        Load += ProsesUsulan_Load;
         ((ISupportInitialize)gradientPanel1).EndInit();
         gradientPanel1.ResumeLayout(false);
         ((ISupportInitialize)pictureBox4).EndInit();

@@ -228,7 +228,7 @@ namespace id.go.torlator.siranboh.Views.Operator
             Name = "TerimaUsulan";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Terima Usulan";
-            Load += DisposisiLaporan_Load;
+            Load += TerimaUsulan_Load;
             ((System.ComponentModel.ISupportInitialize)gradientPanel1).EndInit();
             gradientPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)pictureBox3).EndInit();

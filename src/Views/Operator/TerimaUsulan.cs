@@ -33,7 +33,7 @@ namespace id.go.torlator.siranboh.Views.Operator
             await _dbHelper.FillCombo(ComboOpd, "6", 0, 0, this);
         }
 
-        private async void DisposisiLaporan_Load(object sender, EventArgs e)
+        private async void TerimaUsulan_Load(object sender, EventArgs e)
         {
             await InitData();
         }
