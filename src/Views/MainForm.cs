@@ -88,7 +88,7 @@ namespace id.go.torlator.siranboh.Views
 
                     // SWP_FRAMECHANGED makes the new extended style take effect. The other flags
                     // keep position, size, z-order and activation as they are.
-                    SetWindowPos(ctl.Handle, new IntPtr(0), 0, 0, 0, 0,
+                    SetWindowPos(ctl.Handle, IntPtr.Zero, 0, 0, 0, 0,
                         SWP_FRAMECHANGED | SWP_NOACTIVATE | SWP_NOZORDER | SWP_NOOWNERZORDER | SWP_NOMOVE | SWP_NOSIZE);
 
                     break;
@@ -140,11 +140,11 @@ namespace id.go.torlator.siranboh.Views
             // example while Application.Exit closes the remaining forms.
             if (_writeLog)
             {
-                var LogoutTime = DateTime.Now;
-                string Duration = new AppHelper().TimeDuration(Globals.UserLoginTime, LogoutTime);
+                var logoutTime = DateTime.Now;
+                string duration = new AppHelper().TimeDuration(Globals.UserLoginTime, logoutTime);
 
                 DebugHelper.EventLog("AUTH", "LOGOUT", "SUCCESS", "[LOGOUT] ID: #" + Globals.UserId + "; " +
-                    "Nama: '" + Globals.UserNamaLengkap + "'; Start: '" + Globals.UserLoginTime + "'; End: '" + LogoutTime + "'; Duration: '" + Duration + "'");
+                    "Nama: '" + Globals.UserNamaLengkap + "'; Start: '" + Globals.UserLoginTime + "'; End: '" + logoutTime + "'; Duration: '" + duration + "'");
                 _writeLog = false;
             }
             if (_isLogout)
@@ -180,8 +180,8 @@ namespace id.go.torlator.siranboh.Views
         private void SButtonAdminJenisOrg_Click(object sender, EventArgs e)
         {
             // Opened as a modal dialog, so any open child forms stay open.
-            using var jandi = new DataJenisOrganisasi();
-            jandi.ShowDialog(this);
+            using var jenisOrganisasi = new DataJenisOrganisasi();
+            jenisOrganisasi.ShowDialog(this);
         }
         private void SButtonAdminUsulan_Click(object sender, EventArgs e)
         {
@@ -206,8 +206,8 @@ namespace id.go.torlator.siranboh.Views
         }
         private void SButtonAdminPercakapan_Click(object sender, EventArgs e)
         {
-            using var ava = new Bitmap(Properties.Resources.user);
-            using var percakapan = new Percakapan() { IdRoom = 0, IdPic = 0, RoomName = "SiRanboh", AvatarPic = ava };
+            using var avatar = new Bitmap(Properties.Resources.user);
+            using var percakapan = new Percakapan() { IdRoom = 0, IdPic = 0, RoomName = "SiRanboh", AvatarPic = avatar };
             percakapan.ShowDialog();
         }
         #endregion

@@ -27,13 +27,13 @@ namespace id.go.torlator.siranboh.Views.Operator
 
         protected override async Task BukaData(int idRoom)
         {
-            using var ava = new Bitmap(Resources.user);
+            using var avatar = new Bitmap(Resources.user);
             using var percakapan = new Percakapan
             {
                 IdRoom = idRoom,
                 IdPic = DataGridHelper.GetCellValue<int>(DataGGC, "pic_id"),
                 RoomName = DataGridHelper.GetCellValue<string>(DataGGC, "Organisasi"),
-                AvatarPic = ava
+                AvatarPic = avatar
             };
             percakapan.ShowDialog(this);
 
