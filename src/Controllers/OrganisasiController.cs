@@ -165,8 +165,6 @@ namespace id.go.torlator.siranboh.Controllers
                 using var conn = GetDbConnection();
                 using MySqlCommand cmd = new MySqlCommand(mySql, conn) { CommandType = CommandType.Text };
 
-                bool result;
-
                 try
                 {
                     // Disable form
@@ -186,9 +184,7 @@ namespace id.go.torlator.siranboh.Controllers
                     cmd.Parameters.AddWithValue("@p_jenis", jenis);
                     cmd.Parameters.AddWithValue("@p_ket", ket);
 
-                    result = await cmd.ExecuteNonQueryAsync() != 0;
-
-                    return result;
+                    return await cmd.ExecuteNonQueryAsync() != 0;
                 }
                 catch (DataException ex)
                 {
@@ -387,10 +383,7 @@ namespace id.go.torlator.siranboh.Controllers
                         return;
                     }
 
-                    var fHelp = new FileHelper();
-                    var result = fHelp.BytesToFile(bytes, destFn);
-
-                    if (!result)
+                    if (!new FileHelper().BytesToFile(bytes, destFn))
                     {
                         _notifHelper.MsgBoxWarning("Gagal buka file organisasi.");
                         return;
@@ -407,7 +400,7 @@ namespace id.go.torlator.siranboh.Controllers
                         // an empty extension.
                         var ext = System.IO.Path.GetExtension(destFn)?.Replace(".", "");
 
-                        using var saveFileDialog1 = new SaveFileDialog
+                        using var saveFileDialog = new SaveFileDialog
                         {
                             Title = @"Simpan file lampiran",
                             Filter = $@"{ext?.ToUpper()} file|*.{ext}",
@@ -415,10 +408,10 @@ namespace id.go.torlator.siranboh.Controllers
                             AddExtension = true
                         };
 
-                        if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.CheckPathExists)
+                        if (saveFileDialog.ShowDialog() == DialogResult.OK && saveFileDialog.CheckPathExists)
                         {
                             // Copy & rename
-                            System.IO.File.Copy(destFn, saveFileDialog1.FileName, true);
+                            System.IO.File.Copy(destFn, saveFileDialog.FileName, true);
                         }
                     }
                 }

@@ -247,7 +247,7 @@ namespace id.go.torlator.siranboh.Controllers
                     }
 
                     var ext = System.IO.Path.GetExtension(destFn).Replace(".", "");
-                    using var saveFileDialog1 = new SaveFileDialog
+                    using var saveFileDialog = new SaveFileDialog
                     {
                         Title = @"Simpan file lampiran",
                         Filter = $@"{ext.ToUpper()} file|*.{ext}",
@@ -255,8 +255,8 @@ namespace id.go.torlator.siranboh.Controllers
                         AddExtension = true
                     };
 
-                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-                        System.IO.File.Copy(destFn, saveFileDialog1.FileName, true);
+                    if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                        System.IO.File.Copy(destFn, saveFileDialog.FileName, true);
                 }
                 catch (Exception ex)
                 {
